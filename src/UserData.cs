@@ -14,6 +14,23 @@ public class UserData : MonoBehaviour
     static public int nowRoomNumber = 0;
 
     /// <summary>
+    /// Item numbers of the bag, as given and taken by the rooms and close-ups.
+    /// </summary>
+    public enum Item
+    {
+        SafeKey = 1,
+        Pliers = 2,
+        Scissors = 3,
+        Battery = 4,
+        HandLight = 5,
+        ButtonLight = 7,
+        HandleRed = 8,
+        Gloves = 9,
+        HandleBlue = 13,
+        DoctorOfficeKey = 14,
+    }
+
+    /// <summary>
     /// Flags read false until saved, so a new install has every flag unset.
     /// </summary>
     public static bool GetFlag(string progress)
