@@ -455,11 +455,11 @@ namespace UnityEngine
         }
 
         /// <summary>A person's tap: the active object of that name drawn on top (a name may be a
-        /// path's end, as Parent/Child), then the nearest object that takes the tap gets pointer
+        /// path's end, as Parent/Child; a clone answers to its prefab's name), then the nearest object that takes the tap gets pointer
         /// down, up and click.</summary>
         public static bool Tap(string name)
         {
-            GameObject hit = LiveObjects().LastOrDefault(g => g.activeInHierarchy && (g.name == name || PathOf(g).EndsWith("/" + name)));
+            GameObject hit = LiveObjects().LastOrDefault(g => g.activeInHierarchy && ("/" + PathOf(g).Replace("(Clone)", "")).EndsWith("/" + name));
             if (hit == null)
             {
                 Print("[tap] " + name + ": no such object on the screen");
