@@ -127,9 +127,12 @@ public class DetailGodShelfQuestController : LayoutController {
   private void AnswerJudge() {
 
     if (!isEpual) {
-      // A mismatch only re-arms the flag for the next comparison; the taps already stored are
-      // kept.
+      // A mismatch re-arms the flag for the next comparison; the taps stored are kept until the
+      // sixth, after which a wrong entry starts again.
       isEpual = true;
+      if (tapCount == answer.Length - 1) {
+        Reset();
+      }
     }
     else {
       UserData.SetFlag("GodShelfQuestClear", true);

@@ -84,6 +84,7 @@ public class DetailHandLightController : LayoutController {
 
     if (UserData.GetFlag("GetItemHandLight")) {
       roomGO["HandLight"].SetActive(false);
+      roomGO["Shine"].SetActive(false);
     }
   }
 

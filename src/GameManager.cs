@@ -322,8 +322,8 @@ public class GameManager : LayoutController {
   public void GetItem(int _itemNumber, bool _showPopup = true) {
     popItemNumber = _itemNumber;
 
-    // Fills the lowest empty slot. If all six slots are taken, nothing is stored and no popup
-    // shows.
+    // Fills the lowest empty slot. If all six slots are taken, nothing is stored and the full-bag
+    // popup shows.
     for (int i = 1; i <= maxItemCount; i++) {
       if (UserData.GetItemNumber(i) == 0) {
         UserData.SetItemNumber(i, _itemNumber);
@@ -336,6 +336,10 @@ public class GameManager : LayoutController {
         }
         SetItemBagImage();
         break;
+      }
+
+      if (i == maxItemCount) {
+        IsItemMax();
       }
     }
 

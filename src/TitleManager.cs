@@ -135,5 +135,13 @@ public class TitleManager: LayoutController
 
     public void OpenPopupReview()
     {
+        // Stays closed once the player chose not to see it again.
+        if(UserData.IsGetNoReviewPopup())
+        {
+            return;
+        }
+
+        var Popup = Instantiate(Resources.Load("Prefabs/Popup/Popup_Review")) as GameObject;
+        Popup.transform.SetParent(popup.transform, false);
     }
 }

@@ -52,6 +52,11 @@ namespace UnityEngine
         /// <summary>Destroys every object, kept ones too, and starts the clock again.</summary>
         public static void Reset()
         {
+            foreach (GameObject go in LiveObjects().ToArray())
+            {
+                go.destroyed = true;
+                go.components.ForEach(c => c.destroyed = true);
+            }
             roots.Clear();
             behaviours.Clear();
             coroutines.Clear();
@@ -212,7 +217,7 @@ namespace UnityEngine
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsNotSerialized && !f.IsInitOnly)
+                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsDefined(typeof(NonSerializedAttribute)) && !f.IsInitOnly)
                     {
                         yield return f;
                     }
