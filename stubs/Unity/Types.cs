@@ -243,16 +243,17 @@ namespace UnityEngine
                     playing.Remove(a);
                     continue;
                 }
-                if (!playing.TryGetValue(a, out float start))
+                if (!playing.TryGetValue(a, out float played))
                 {
                     // The clip starts with the next frame, after the scripts' Start has run.
-                    playing[a] = Time.time;
+                    playing[a] = 0;
                     continue;
                 }
+                playing[a] = played + Time.deltaTime;
                 foreach (string e in a.events)
                 {
                     float at = float.Parse(e.Substring(e.IndexOf('@') + 1), CultureInfo.InvariantCulture);
-                    if (at >= Time.time - start - Time.deltaTime && at < Time.time - start)
+                    if (at >= played && at < played + Time.deltaTime)
                     {
                         a.gameObject.SendMessage(e.Substring(0, e.IndexOf('@')));
                     }
