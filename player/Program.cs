@@ -51,7 +51,6 @@ public static class Program
                 case "pause":
                     Engine.Print("> pause");
                     Engine.Pause(true);
-                    Engine.Frame();
                     break;
                 case "resume":
                     Engine.Print("> resume");

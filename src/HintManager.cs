@@ -217,10 +217,10 @@ public class HintManager : LayoutController {
     // buttonName records which button opened the video popup, so the matching stage is unlocked.
     if (buttonName == "Hint") {
       UserData.SetFlag("HintSecondOpen_" + showHintNumber(), true);
-      SetHintSecond();
+      ShowHintSecond();
     } else if (buttonName == "Answer") {
       UserData.SetFlag("AnswerOpen_" + showHintNumber(), true);
-      SetAnswer();
+      ShowAnswer();
     }
     SetHintMenu();
     GameAdManager.watchVideo = false;
