@@ -33,6 +33,7 @@ namespace UnityEngine
         internal static readonly List<Invocation> invokes = new List<Invocation>();
         private static readonly List<Object> destroyQueue = new List<Object>();
         private static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
+        private static readonly Dictionary<Tuple<Type, string, int>, MethodInfo> methods = new Dictionary<Tuple<Type, string, int>, MethodInfo>();
         private static string pendingScene;
 
         public static void Print(string line)
@@ -259,7 +260,7 @@ namespace UnityEngine
         /// <summary>Puts a built hierarchy into the scene and wakes what is active in it.</summary>
         internal static void GoLive(params GameObject[] built)
         {
-            var all = built.SelectMany(r => new[] { r.transform }.Concat(r.transform.Descendants())).Select(t => t.gameObject).ToList();
+            var all = built.SelectMany(Tree).ToList();
             foreach (GameObject go in all)
             {
                 go.isAsset = false;
@@ -307,8 +308,7 @@ namespace UnityEngine
 
         internal static List<KeyValuePair<GameObject, bool>> ActiveStates(GameObject go)
         {
-            return new[] { go.transform }.Concat(go.transform.Descendants())
-                .Select(t => new KeyValuePair<GameObject, bool>(t.gameObject, t.gameObject.activeInHierarchy)).ToList();
+            return Tree(go).Select(g => new KeyValuePair<GameObject, bool>(g, g.activeInHierarchy)).ToList();
         }
 
         internal static void ActiveChanged(List<KeyValuePair<GameObject, bool>> before)
@@ -355,7 +355,7 @@ namespace UnityEngine
                 return;
             }
             GameObject go = (GameObject)o;
-            var all = new[] { go.transform }.Concat(go.transform.Descendants()).Select(t => t.gameObject).ToList();
+            var all = Tree(go).ToList();
             foreach (GameObject g in all)
             {
                 bool active = g.activeInHierarchy;
@@ -406,21 +406,27 @@ namespace UnityEngine
             {
                 return;
             }
-            try
+            Safe(() =>
             {
-                object r = m.Invoke(b, args);
-                if (r is IEnumerator routine)
+                if (m.Invoke(b, args) is IEnumerator routine)
                 {
                     b.StartCoroutine(routine);
                 }
-            }
-            catch (Exception e)
-            {
-                Error(e);
-            }
+            });
         }
 
+        /// <summary>Looked up once a type, since Start and Update are asked for every frame.</summary>
         internal static MethodInfo FindMethod(Type type, string method, int argCount)
+        {
+            var key = Tuple.Create(type, method, argCount);
+            if (!methods.TryGetValue(key, out MethodInfo found))
+            {
+                methods[key] = found = LookUp(type, method, argCount);
+            }
+            return found;
+        }
+
+        private static MethodInfo LookUp(Type type, string method, int argCount)
         {
             for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
             {
@@ -449,14 +455,13 @@ namespace UnityEngine
         /// <summary>Every live object, scene roots in order and each depth first.</summary>
         public static IEnumerable<GameObject> LiveObjects()
         {
-            foreach (GameObject r in roots.ToArray())
-            {
-                yield return r;
-                foreach (Transform t in r.transform.Descendants())
-                {
-                    yield return t.gameObject;
-                }
-            }
+            return roots.ToArray().SelectMany(Tree);
+        }
+
+        /// <summary>An object and all below it, depth first.</summary>
+        private static IEnumerable<GameObject> Tree(GameObject go)
+        {
+            return new[] { go }.Concat(go.transform.Descendants().Select(t => t.gameObject));
         }
 
         /// <summary>A person's tap: the active object of that name drawn on top (a name may be a
