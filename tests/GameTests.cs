@@ -17,13 +17,6 @@ public class GameTests
         return PlayerRun.Start(Saved + prefs, "tap ButtonContinue 2;" + commands);
     }
 
-    /// <summary>Each printed game screen, up to the next command.</summary>
-    private static List<string> Screens(PlayerRun run)
-    {
-        return run.Output.Split("== GameScene ==").Skip(1)
-            .Select(s => s.Contains("\n> ") ? s.Substring(0, s.IndexOf("\n> ")) : s).ToList();
-    }
-
     /// <summary>The room name and the arrows shown: "走廊 LR", "通路 B".</summary>
     private static string Place(string screen)
     {
@@ -34,7 +27,7 @@ public class GameTests
 
     private static IEnumerable<string> Places(PlayerRun run)
     {
-        return Screens(run).Select(Place);
+        return run.GameScreens().Select(Place);
     }
 
     [Fact]
@@ -42,7 +35,7 @@ public class GameTests
     {
         PlayerRun run = PlayerRun.Start("", "tap ButtonStart 2;" + string.Concat(Enumerable.Repeat("tap ButtonNext;", 8))
             + "show;tap Popup_Tutorial1;show");
-        List<string> screens = Screens(run);
+        string[] screens = run.GameScreens();
         PlayerRun again = PlayerRun.Again(run.PrefsFile, "tap ButtonContinue 2;show");
 
         Assert.Contains("[sound] play Sounds/BGM/game (loop)", run.After("[scene] GameScene"));
@@ -53,14 +46,14 @@ public class GameTests
         Assert.DoesNotContain("Popup_Tutorial1", screens[1]);
         Assert.True(run.Flag("GameStart"));
         Assert.True(run.Flag("TutorialFinish"));
-        Assert.DoesNotContain("Popup_Tutorial1", Screens(again)[0]);
+        Assert.DoesNotContain("Popup_Tutorial1", again.GameScreens()[0]);
     }
 
     [Fact]
     public void HintButtonOpensTheHintSceneAndBackReturnsToTheRoomLeftWithTheBagAndAnInterstitial()
     {
         PlayerRun run = Play("Item1=16 Item3=3 showHintCount=2", "tap RightButton;tap HintButton 2;tap ButtonBack 2;show");
-        string screen = Screens(run).Single();
+        string screen = run.GameScreens().Single();
 
         Assert.Contains("[scene] HintScene", run.After("> tap HintButton"));
         Assert.Contains("[scene] GameScene", run.After("> tap ButtonBack"));
@@ -110,7 +103,7 @@ public class GameTests
         PlayerRun run = Play("SwitchChange=1 UseItemDoctorOfficeKey=1 ButtonPush=1",
             "tap RightButton;tap RightButton;tap CushionLeft;tap Key;tap LeftButton;show;tap ButtonClose;tap LeftButton;show;"
             + "tap DoorClose;tap DoorRight;tap RightButton;tap LeftButton;show;wait 2;tap LeftButton;show");
-        List<string> screens = Screens(run);
+        string[] screens = run.GameScreens();
 
         Assert.Equal(new[] { "候诊室 L", "走廊 LR", "院长室右 L", "院长室正面 LRB" }, screens.Select(Place));
         Assert.Contains("Popup_GetItem", screens[0]);
@@ -121,7 +114,7 @@ public class GameTests
     {
         PlayerRun run = Play("UseItemScissors=1", "tap RightButton;tap RightButton;tap CushionCollider;show;tap DownButton;show;"
             + "tap CushionCollider;tap Memo;show;tap ButtonBatsu;show");
-        List<string> screens = Screens(run);
+        string[] screens = run.GameScreens();
 
         Assert.Contains("Detail_Cushion(Clone)", screens[0]);
         Assert.Equal("候诊室 B", Place(screens[0]));
@@ -138,7 +131,7 @@ public class GameTests
     {
         PlayerRun run = Play("Item1=2", "tap WindowCollider;show;tap TextArea;show;"
             + "tap RightButton;tap RightButton;tap ItemButton_1;tap Locker1;show;tap TextArea;show");
-        List<string> screens = Screens(run);
+        string[] screens = run.GameScreens();
 
         Assert.Contains("NText \"谁也不在的样子\"", screens[0]);
         Assert.Contains("> tap WindowCollider\n== GameScene ==", run.Output);
@@ -154,7 +147,7 @@ public class GameTests
         PlayerRun run = Play("Item2=3", "tap RightButton;tap RightButton;tap CushionLeft;tap Key;show;tap ButtonClose;"
             + "tap ItemButton_1;show;tap ItemButton_1;show;tap ButtonClose;tap ItemButton_3;show;"
             + "tap ItemButton_1;tap LeftButton;tap Safe;tap DoorClose;show");
-        List<string> screens = Screens(run);
+        string[] screens = run.GameScreens();
 
         Assert.Contains("Item_1 [Item_1]", screens[0]);
         Assert.Contains("Popup_GetItem(Clone)\n      Item [ItemGet_1]\n      ItemName \"钥匙\"", screens[0]);
@@ -174,11 +167,11 @@ public class GameTests
         const string pickKey = "tap RightButton;tap RightButton;tap CushionLeft;tap Key;show";
         PlayerRun sixth = Play(five + "ItemCount=5", pickKey);
         PlayerRun full = Play(five + "Item6=8", pickKey);
-        string screen = Screens(full).Single();
+        string screen = full.GameScreens().Single();
 
         Assert.Equal("1", sixth.Prefs["Item6"]);
         Assert.True(sixth.Flag("ItemMax"));
-        Assert.DoesNotContain("Popup_ItemMax", Screens(sixth).Single());
+        Assert.DoesNotContain("Popup_ItemMax", sixth.GameScreens().Single());
         Assert.Contains("Popup_ItemMax(Clone)\n      Text \"道具栏满啦，拿不了了\"", screen);
         Assert.DoesNotContain("Popup_GetItem", screen);
         Assert.Equal(new[] { "2", "3", "4", "5", "7", "8" }, Enumerable.Range(1, 6).Select(i => full.Prefs["Item" + i]));
@@ -191,7 +184,7 @@ public class GameTests
         PlayerRun run = PlayerRun.Start(Saved + "GetItemButtonTel=1 GetItemHandLight=1 UseItemLadder=1 SwitchChange=1 DeskQuestClear=1 Item1=3",
             "tap ButtonContinue 0.3;" + during + "tap LeftButton 0.5;" + during + "tap RightButton 2;tap RightButton 0.5;" + during
             + "tap LeftButton 2;tap RightButton;show;tap DoorClose;tap DoorLeft 0.5;" + during);
-        List<string> screens = Screens(run);
+        string[] screens = run.GameScreens();
 
         Assert.Equal(new[] { "接待 ", "接待 LR", "玄关 ", "玄关 R", "走廊 ", "走廊 LR", "走廊 LR", "病室正面 ", "病室正面 LRB" },
             screens.Select(Place));

@@ -61,6 +61,12 @@ public sealed class PlayerRun
         return Prefs.TryGetValue(key, out string v) && v == "1";
     }
 
+    /// <summary>Each printed game screen, up to the next command.</summary>
+    public string[] GameScreens()
+    {
+        return Output.Split("== GameScene ==").Skip(1).Select(s => s.Split("\n> ")[0]).ToArray();
+    }
+
     /// <summary>The output after the last line that starts with the marker.</summary>
     public string After(string marker)
     {

@@ -14,7 +14,7 @@ public class PuzzleTests
             + Taps("Button7", "Button4", "Button1", "Button5", "Button3", "Button6", "Button8") + "show;tap TextArea;"
             + Taps("Button7", "Button4", "Button1", "Button5", "Button3", "Button6", "Button9") + "show");
 
-        string[] screens = Screens(run);
+        string[] screens = run.GameScreens();
         Assert.Contains("NText \"错误喵\"", screens[0]);
         Assert.DoesNotContain("AnswerCollider", screens[0]);
         Assert.Contains("NText \"有什么东西落下来了\"", screens[1]);
@@ -31,7 +31,7 @@ public class PuzzleTests
             "tap ButtonContinue;tap RightButton;tap RightButton;tap Locker2;tap MedicineBoxKeyQuest;tap ButtonOK;show;tap TextArea;"
             + Taps(9, "Panel1") + Taps(7, "Panel2") + Taps(3, "Panel3") + "tap ButtonOK;show");
 
-        string[] screens = Screens(run);
+        string[] screens = run.GameScreens();
         Assert.Contains("NText \"错误喵\"", screens[0]);
         Assert.Contains("Panel3 * [DetailMedicineBoxKeyQuest_Number0]", screens[0]);
         Assert.Contains("NText \"正确喵\"", screens[1]);
@@ -46,7 +46,7 @@ public class PuzzleTests
             "tap ButtonContinue;tap RightButton;tap DoorClose;tap DoorLeft;tap DeskQuest1;tap Button2 0.1;tap ButtonOK;show;tap TextArea;"
             + Taps(1, "Button2") + Taps(2, "Button3") + Taps(3, "Button4") + Taps(4, "Button5") + "tap ButtonOK;show");
 
-        string[] screens = Screens(run);
+        string[] screens = run.GameScreens();
         Assert.Contains("NText \"错误喵\"", screens[0]);
         Assert.Contains("Button2 * [DetailDeskQuest_Button1]", screens[0]);
         Assert.Contains("NText \"有什么东西掉到地上了\"", screens[1]);
@@ -61,7 +61,7 @@ public class PuzzleTests
             "tap ButtonContinue;tap RightButton;tap DoorClose;tap DoorLeft;tap RightButton;tap RightRack;tap NeedleLong1;tap ButtonOK;show;tap TextArea;"
             + Taps(9, "Panel2") + Taps(3, "Panel3") + "tap ButtonOK;show");
 
-        string[] screens = Screens(run);
+        string[] screens = run.GameScreens();
         Assert.Contains("NText \"错误喵\"", screens[0]);
         Assert.Contains("Panel4 * [DetailClockQuest_Number0]", screens[0]);
         Assert.Contains("NText \"正确喵\"", screens[1]);
@@ -76,7 +76,7 @@ public class PuzzleTests
             "tap ButtonContinue;tap RightButton;tap DoorClose;tap DoorLeft;tap RightButton;tap MirrorBese;tap MirrorQuest1;tap ButtonOK;show;tap TextArea;"
             + Taps(5, "Button1") + Taps(3, "Button2") + Taps(4, "Button3") + Taps(1, "Button4") + "tap ButtonOK;show");
 
-        string[] screens = Screens(run);
+        string[] screens = run.GameScreens();
         Assert.Contains("NText \"错误喵\"", screens[0]);
         Assert.Contains("Button1 * [DetailMirrorQuest_Button1]", screens[0]);
         Assert.Contains("NText \"正确喵\"", screens[1]);
@@ -90,7 +90,7 @@ public class PuzzleTests
         PlayerRun run = Play("GameStart=1 TutorialFinish=1 UseItemButtonRed=1 UseItemButtonGreen=1 RightBoxQuestNumber1=4 RightBoxQuestNumber3=2",
             "tap ButtonContinue;tap RightButton;tap RightBoxQuest1;tap Button4 0.1;show;tap Button3;show");
 
-        string[] screens = Screens(run);
+        string[] screens = run.GameScreens();
         Assert.DoesNotContain("TextArea", screens[0]);
         Assert.Contains("NText \"正确喵\"", screens[1]);
         Assert.Equal(new[] { "4", "1", "3", "2" }, new[] { 1, 2, 3, 4 }.Select(i => run.Prefs["RightBoxQuestNumber" + i]));
@@ -103,7 +103,7 @@ public class PuzzleTests
         PlayerRun run = Play("GameStart=1 TutorialFinish=1 SwitchChange=1 UseItemDoctorOfficeKey=1 BookShelfMove=1 SafeQuestNumber1=2 SafeQuestNumber2=5 SafeQuestNumber3=3 SafeQuestNumber4=5",
             "tap ButtonContinue;tap RightButton;tap DoorClose;tap DoorRight;tap RightButton;tap Door;tap Safe;tap DoorClose;tap Dial4 0.1;show;tap Dial4;show");
 
-        string[] screens = Screens(run);
+        string[] screens = run.GameScreens();
         Assert.DoesNotContain("TextArea", screens[0]);
         Assert.DoesNotContain("BaseCollider", screens[0]);
         Assert.Contains("NText \"正确喵\"", screens[1]);
@@ -118,7 +118,7 @@ public class PuzzleTests
             "tap ButtonContinue;tap LeftButton;tap GodShelf;tap Shine1;" + Taps(6, "Button1") + "show;"
             + Taps("Button1", "Button2", "Button4", "Button5", "Button3", "Button5") + "show");
 
-        string[] screens = Screens(run);
+        string[] screens = run.GameScreens();
         Assert.DoesNotContain("TextArea", screens[0]);
         Assert.DoesNotContain("After", screens[0]);
         Assert.Contains("NText \"正确\"", screens[1]);
@@ -133,7 +133,7 @@ public class PuzzleTests
             "tap ButtonContinue;tap RightButton;tap Safe;tap ItemButton_2;tap DoorClose;show;tap TextArea;"
             + "tap ItemButton_1;tap DoorClose;tap TextArea;tap Pliers;show;tap ButtonClose;tap ButtonBatsu;tap RightButton;"
             + "tap Locker1;show;tap TextArea;tap ItemButton_1;tap Locker1;show");
-        string[] screens = Screens(safe);
+        string[] screens = safe.GameScreens();
         Assert.Contains("NText \"好像锁上了\"", screens[0]);
         Assert.Contains("ItemName \"老虎钳\"", screens[1]);
         Assert.Contains("NText \"被铁丝死死地缠住了\"", screens[2]);
@@ -145,7 +145,7 @@ public class PuzzleTests
         PlayerRun coat = Play("GameStart=1 TutorialFinish=1 SwitchChange=1 UseItemDoctorOfficeKey=1 Item1=15 Item2=19 ItemCount=2",
             "tap ButtonContinue;tap RightButton;tap DoorClose;tap DoorRight;tap LeftButton;tap WhiteCoat;tap WhiteCoatCollider;"
             + "tap ItemButton_1;tap Yarn;show;tap TextArea;tap ItemButton_2;tap Yarn;tap TextArea;tap PocketCollider;tap ButtonClose;tap PocketCollider;show");
-        screens = Screens(coat);
+        screens = coat.GameScreens();
         Assert.Contains("NText \"会切到线以外的地方的\"", screens[0]);
         Assert.Contains("NText \"已经没有东西了\"", screens[1]);
         Assert.Equal(new[] { "15", "20" }, new[] { coat.Prefs["Item1"], coat.Prefs["Item2"] });
@@ -169,11 +169,5 @@ public class PuzzleTests
     private static string Taps(params string[] names)
     {
         return string.Concat(names.Select(n => "tap " + n + " 0.1;"));
-    }
-
-    /// <summary>Each printed screen, up to the next command.</summary>
-    private static string[] Screens(PlayerRun run)
-    {
-        return run.Output.Split("== GameScene ==").Skip(1).Select(s => s.Split("\n> ")[0]).ToArray();
     }
 }

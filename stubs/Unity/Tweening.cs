@@ -116,16 +116,19 @@ namespace DG.Tweening
 
         public static Tweener DOFade(this SpriteRenderer target, float endValue, float duration)
         {
-            float from = target.color.a;
-            return DOTween.Add(target.gameObject, duration, () => from = target.color.a,
-                p => target.color = new Color(target.color.r, target.color.g, target.color.b, from + (endValue - from) * p));
+            return Fade(target.gameObject, () => target.color, c => target.color = c, endValue, duration);
         }
 
         public static Tweener DOFade(this UnityEngine.UI.Graphic target, float endValue, float duration)
         {
-            float from = target.color.a;
-            return DOTween.Add(target.gameObject, duration, () => from = target.color.a,
-                p => target.color = new Color(target.color.r, target.color.g, target.color.b, from + (endValue - from) * p));
+            return Fade(target.gameObject, () => target.color, c => target.color = c, endValue, duration);
+        }
+
+        private static Tweener Fade(GameObject target, Func<Color> get, Action<Color> set, float endValue, float duration)
+        {
+            float from = get().a;
+            return DOTween.Add(target, duration, () => from = get().a,
+                p => set(new Color(get().r, get().g, get().b, from + (endValue - from) * p)));
         }
     }
 }
