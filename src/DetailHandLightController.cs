@@ -136,6 +136,11 @@ public class DetailHandLightController : LayoutController {
   /*====================================================================*/
   public void GetItemHandLight() {
 
+    // A tap on the shine may already have handed the light over before the timed call.
+    if (UserData.GetFlag("GetItemHandLight")) {
+      return;
+    }
+
     gameManager.GetItem(5, true);
     UserData.SetFlag("GetItemHandLight", true);
     gameManager.ShowTapText("GetItemHandLight");

@@ -87,10 +87,10 @@ public class DetailMirrorController : LayoutController
     void ShowGhost()
     {
         UserData.isAnimation = true;
-        // The fade starts after 1 s and lasts 1 s. The delayed call at 1.5 s sets the flag and
-        // clears isAnimation while the fade is still running.
+        // The fade starts after 1 s and lasts 1 s. The delayed call at 2 s, once the fade has
+        // ended, sets the flag and clears isAnimation.
         roomGO["MirrorGhost"].GetComponent<SpriteRenderer>().DOFade(0.0f, 1f).SetDelay(1);
-        DOVirtual.DelayedCall(1.5f, () =>
+        DOVirtual.DelayedCall(2f, () =>
         {
             UserData.SetFlag("Room7ShowGhost", true);
             gameManager.ShowTapText("Room7ShowGhost");

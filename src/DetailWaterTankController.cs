@@ -34,7 +34,6 @@ public class DetailWaterTankController : LayoutController
         });
         //Closeのイベント設定
         ClickEvent.SetOnClickEvent(roomGO["Close"], () => {
-            // Opening the lid has no item or flag check here.
             WaterTankOpen();
         });
         //Openのイベント設定
@@ -75,6 +74,10 @@ public class DetailWaterTankController : LayoutController
 
     private void WaterTankOpen()
     {
+        // The lid ignores taps until the bar has been used on the nail.
+        if (!UserData.GetFlag("UseItemBar")) {
+            return;
+        }
         UserData.SetFlag("WaterTankOpen", true);
         ChangeImagesByFlag();
     }

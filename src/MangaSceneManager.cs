@@ -21,8 +21,8 @@ public class MangaSceneManager: LayoutController
 
     public override IEnumerator OnActiveLayout()
     {
-        // Collects the canvas children into a name-keyed dictionary and hides them all, so only
-        // objects switched on below are visible.
+        // Collects the canvas children into a name-keyed dictionary and hides those tagged Hide
+        // (the Ending strip and the Return button); the Next button stays visible.
         ObjectController.GetAllGameObject(GameObject.Find("CanvasManga"));
         GO = ObjectController.ObjectGO;
         ObjectController.HideDictionary();

@@ -66,7 +66,7 @@ public class Room8Controller : LayoutController
         // 写真のみ
         if (UserData.GetFlag("UseItemPhoto"))
         {
-            // Photo alone hides 1 and shows 2; with code already in, 4 gives way to 3.
+            // Photo alone hides 1 and shows 2; with code already in, 1 and 4 give way to 3.
             if (!UserData.GetFlag("UseItemCode"))
             {
                 roomGO["Roentgen1"].SetActive(false);
@@ -74,6 +74,7 @@ public class Room8Controller : LayoutController
             }
             else
             {
+                roomGO["Roentgen1"].SetActive(false);
                 roomGO["Roentgen4"].SetActive(false);
                 roomGO["Roentgen3"].SetActive(true);
             }

@@ -54,7 +54,11 @@ public class ShowMovieController : LayoutController
         {
             Debug.Log("播放视频广告成功");
             GameAdManager.watchVideo = true;
-            Hide();
+            // The popup was already destroyed when the video started.
+            if (this)
+            {
+                Hide();
+            }
         }, () =>
         {
             Debug.Log("播放视频广告失败");

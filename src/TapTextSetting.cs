@@ -1116,7 +1116,7 @@ public class TapTextSetting : MonoBehaviour
             new TapTextSettingBase
             {
                 roomNumber = 1,
-                text = "没有通电",
+                text = "灯亮了",
                 iconImage = string.Empty,
                 se = "mono_in",
                 continuation = false

@@ -150,6 +150,34 @@ public class PuzzleTests
         Assert.Contains("NText \"已经没有东西了\"", screens[1]);
         Assert.Equal(new[] { "15", "20" }, new[] { coat.Prefs["Item1"], coat.Prefs["Item2"] });
         Assert.Equal("2", coat.Prefs["ItemCount"]);
+
+        PlayerRun tank = Play("GameStart=1 TutorialFinish=1 Item1=10 ItemCount=1",
+            "tap ButtonContinue;tap RightButton;tap WaterTankCollider;tap Close;show;tap ItemButton_1;tap Nail;tap Close;show");
+        screens = tank.GameScreens();
+        Assert.Contains("Close *", screens[0]);
+        Assert.Contains("Open *", screens[1]);
+        Assert.True(tank.Flag("WaterTankOpen"));
+    }
+
+    [Fact]
+    public void HandLightLightsUpAndIsHandedOverOnceThoughTheShineIsTapped()
+    {
+        PlayerRun run = Play("GameStart=1 TutorialFinish=1 Item1=4 ItemCount=1",
+            "tap ButtonContinue;tap HandLight;tap BatteryClose;tap ItemButton_1;tap BatteryOpen 0.2;show;tap TextArea 0.2;tap Shine 0.2;wait 2");
+
+        Assert.Contains("NText \"灯亮了\"", run.GameScreens()[0]);
+        Assert.Equal(new[] { "5", "1" }, new[] { run.Prefs["Item1"], run.Prefs["ItemCount"] });
+    }
+
+    [Fact]
+    public void RoentgenShowsOnlyThePictureOfPhotoAndCodeTogether()
+    {
+        PlayerRun run = Play("GameStart=1 TutorialFinish=1 SwitchChange=1 UseItemDoctorOfficeKey=1 UseItemPhoto=1 UseItemCode=1",
+            "tap ButtonContinue;tap RightButton;tap DoorClose;tap DoorRight;tap LeftButton;show");
+
+        string room = run.GameScreens()[0];
+        Assert.Contains("Roentgen3", room);
+        Assert.DoesNotContain("Roentgen1", room);
     }
 
     /// <summary>Runs the player and checks that every tap found its object and no script threw.</summary>

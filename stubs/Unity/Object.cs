@@ -164,9 +164,30 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>Thrown, as in Unity, when a destroyed component is still used.</summary>
+    public class MissingReferenceException : Exception
+    {
+        public MissingReferenceException(string message) : base(message)
+        {
+        }
+    }
+
     public class Component : Object
     {
-        public GameObject gameObject { get; internal set; }
+        private GameObject owner;
+
+        public GameObject gameObject
+        {
+            get
+            {
+                if (destroyed)
+                {
+                    throw new MissingReferenceException("The object of type '" + GetType().Name + "' has been destroyed but you are still trying to access it.");
+                }
+                return owner;
+            }
+            internal set { owner = value; }
+        }
 
         public Transform transform
         {
