@@ -63,7 +63,7 @@ public class MangaSceneManager: LayoutController
         moveTF.localPosition = new Vector3(0, 0, 0);
         clickCount = 0;
 
-        SingletonMono <GameAdManager>.Instance.RemoveBanner();
+        GameAdManager.Instance.RemoveBanner();
         yield return null;
     }
 

@@ -50,7 +50,7 @@ public class ShowMovieController : LayoutController
         Sound.StopBGM(0.5f);
 
         // 视频广告
-        SingletonMono<GameAdManager>.Instance.ShowVideo(() =>
+        GameAdManager.Instance.ShowVideo(() =>
         {
             Debug.Log("播放视频广告成功");
             GameAdManager.watchVideo = true;
@@ -65,6 +65,4 @@ public class ShowMovieController : LayoutController
             GameAdManager.watchVideo = false;
         });
     }
-
-    private static System.Action ow;
 }

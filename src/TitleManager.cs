@@ -32,7 +32,7 @@ public class TitleManager: LayoutController
         // Syncs the toggle image with the saved sound state before the player sees it.
         SoundSwitchImageChange();
 
-        SingletonMono <GameAdManager>.Instance.RemoveBanner();
+        GameAdManager.Instance.RemoveBanner();
         yield return null;
     }
 

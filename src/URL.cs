@@ -43,8 +43,7 @@ public class URL {
     /// </summary>
     public static string GetTwitterURL()
     {
-        string TwitterURL = "https://social.example/developer";
-        return TwitterURL;
+        return "https://social.example/developer";
     }
 
     /// <summary>
@@ -263,7 +262,6 @@ public class URL {
     /// </summary>
     public static string PrivacyPolicyURL()
     {
-        string privacyPolicy = "https://www.publisher.example/static/PrivacyPolicy.html";
-        return privacyPolicy;
+        return "https://www.publisher.example/static/PrivacyPolicy.html";
     }
 }

@@ -35,12 +35,12 @@ public class UserData : MonoBehaviour
     /// </summary>
     public static bool GetFlag(string progress)
     {
-        return GetBool(string.Empty + progress, false);
+        return GetBool(progress, false);
     }
 
     public static void SetFlag(string progress, bool flag = true)
     {
-        SetBool(string.Empty + progress, flag);
+        SetBool(progress, flag);
     }
 
     /// <summary>
@@ -156,11 +156,9 @@ public class UserData : MonoBehaviour
     /// <summary>
     /// Booleans are stored as 1 or 0; any other stored number reads false.
     /// </summary>
-    private static bool GetBool(string key, bool defalutValue)
+    private static bool GetBool(string key, bool defaultValue)
     {
-        int saveValue = PlayerPrefs.GetInt(key, defalutValue ? 1 : 0);
-
-        return saveValue == 1;
+        return PlayerPrefs.GetInt(key, defaultValue ? 1 : 0) == 1;
     }
 
     private static void SetBool(string key, bool value)
