@@ -52,8 +52,8 @@ public class DetailCushionController : LayoutController
     {
         // Once the cushion is cut, further taps do nothing, so the hint is not shown again.
         if (UserData.GetFlag("UseItemScissors")) return;
-        // Only item 3 cuts the cushion; anything else shows a hint.
-        if(UserData.selectedItem != 3) {
+        // Only the scissors cut the cushion; anything else shows a hint.
+        if(UserData.selectedItem != (int)UserData.Item.Scissors) {
             gameManager.ShowTapText("UseItemScissorsBefore");
             return;
         }

@@ -100,8 +100,8 @@ public class DetailDialController : LayoutController {
   /// </summary>
   private void UseItemButtonTel() {
 
-    // Without item 16 selected, a tap on the hole does nothing and shows no hint.
-    if (UserData.selectedItem != 16) {
+    // Without the telephone button selected, a tap on the hole does nothing and shows no hint.
+    if (UserData.selectedItem != (int)ITEM.ITEM16_BUTTONTEL) {
       return;
     }
 

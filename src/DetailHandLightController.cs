@@ -114,7 +114,7 @@ public class DetailHandLightController : LayoutController {
   /*====================================================================*/
   private void UseItemBattery() {
 
-    if (UserData.selectedItem != 4) {
+    if (UserData.selectedItem != (int)UserData.Item.Battery) {
       gameManager.ShowTapText("UseItemBatteryBefore");
       return;
     }
@@ -141,7 +141,7 @@ public class DetailHandLightController : LayoutController {
       return;
     }
 
-    gameManager.GetItem(5, true);
+    gameManager.GetItem((int)UserData.Item.HandLight, true);
     UserData.SetFlag("GetItemHandLight", true);
     gameManager.ShowTapText("GetItemHandLight");
 

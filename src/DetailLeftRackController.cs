@@ -70,8 +70,8 @@ public class DetailLeftRackController : LayoutController
 
     void UseItemSyringe()
     {
-        // Only item 12 works on the blue bottle.
-        if (UserData.selectedItem != 12)
+        // Only the syringe works on the blue bottle.
+        if (UserData.selectedItem != (int)ITEM.ITEM12_SYRINGE)
         {
             gameManager.ShowTapText("UseItemSyringeBefore");
             return;

@@ -101,7 +101,7 @@ public class DetailMirrorController : LayoutController
 
     public void GetItemHandleBlue()
     {
-        gameManager.GetItem(13, true);
+        gameManager.GetItem((int)UserData.Item.HandleBlue, true);
         UserData.SetFlag("GetItemHandleBlue", true);
         gameManager.ShowTapText("GetItemHandle");
         ChangeImagesByFlag();

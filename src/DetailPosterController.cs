@@ -101,7 +101,7 @@ public class DetailPosterController : LayoutController
 
     public void GetItemHammer()
     {
-        gameManager.GetItem(25, true);
+        gameManager.GetItem((int)ITEM.ITEM25_CROSS1, true);
         UserData.SetFlag("GetItemHammer", true);
         gameManager.ShowTapText("GetItemCross1");
         ChangeImagesByFlag();

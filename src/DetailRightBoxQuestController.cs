@@ -91,8 +91,8 @@ public class DetailRightBoxQuestController : LayoutController
     //緑アイテムを差し込む
     private void UseItemButtonGreen()
     {
-        // Only item 20 fits the green hole.
-        if (UserData.selectedItem != 20) return;
+        // Only the green button fits the green hole.
+        if (UserData.selectedItem != (int)ITEM.ITEM20_BUTTONGREEN) return;
         gameManager.UseItem(false);
         UserData.SetFlag("UseItemButtonGreen", true);
         Sound.PlaySE(@"mono_in");

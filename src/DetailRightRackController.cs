@@ -107,7 +107,7 @@ public class DetailRightRackController : LayoutController
 
     public void GetItemHandleRed()
     {
-        gameManager.GetItem(8, true);
+        gameManager.GetItem((int)UserData.Item.HandleRed, true);
         UserData.SetFlag("GetItemHandleRed", true);
         gameManager.ShowTapText("GetItemHandle");
         ChangeImagesByFlag();

@@ -54,8 +54,8 @@ public class DetailSafeController : LayoutController
 
     private void UseItemSafeKey()
     {
-        // Only item 1 opens the door; any other item just shows a hint.
-        if(UserData.selectedItem != 1) {
+        // Only the safe key opens the door; any other item just shows a hint.
+        if(UserData.selectedItem != (int)UserData.Item.SafeKey) {
             gameManager.ShowTapText("UseItemSafeKeyBefore");
             return;
         }
@@ -68,8 +68,7 @@ public class DetailSafeController : LayoutController
     //ペンチアイテム入手
     public void GetItemPliers()
     {
-        // 2 is the item number given for the pliers.
-        gameManager.GetItem(2, true);
+        gameManager.GetItem((int)UserData.Item.Pliers, true);
         UserData.SetFlag("GetItemPliers", true);
         gameManager.ShowTapText("GetItemPliers");
         ChangeImagesByFlag();

@@ -85,8 +85,8 @@ public class DetailWaterTankController : LayoutController
     //手袋を使うメソッド
     private void UseItemGloves()
     {
-        // Only item 9 works; anything else just shows a hint.
-        if (UserData.selectedItem != 9) {
+        // Only the gloves work; anything else just shows a hint.
+        if (UserData.selectedItem != (int)UserData.Item.Gloves) {
             gameManager.ShowTapText("UseItemGlovesBefore");
             return;
         }
@@ -99,8 +99,7 @@ public class DetailWaterTankController : LayoutController
     //アイテムをもらうメソッド
     public void GetItemTweezers()
     {
-        // 11 is the item number for the tweezers.
-        gameManager.GetItem(11, true);
+        gameManager.GetItem((int)ITEM.ITEM11_CLIP, true);
         UserData.SetFlag("GetItemTweezers", true);
         gameManager.ShowTapText("GetItemTweezers");
         ChangeImagesByFlag();

@@ -85,7 +85,7 @@ public class Room11Controller : LayoutController
     //アイテム取得(メモ)
     public void GetItemMemoStar()
     {
-        // 28 is the star memo's item number; 22 is the blood's, given below.
+        // 28 is the star memo's item number.
         gameManager.GetItem(28, true);
         UserData.SetFlag("GetItemMemoStar", true);
         gameManager.ShowTapText("GetItemMemoStar");
@@ -94,7 +94,7 @@ public class Room11Controller : LayoutController
     //アイテム取得(血)
     public void GetItemBlood()
     {
-        gameManager.GetItem(22, true);
+        gameManager.GetItem((int)ITEM.ITEM22_BLOOD, true);
         UserData.SetFlag("GetItemBlood", true);
         gameManager.ShowTapText("GetItemBlood");
         ChangeImagesByFlag();

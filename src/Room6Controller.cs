@@ -128,7 +128,7 @@ public class Room6Controller : LayoutController
 
     public void GetItemButtonLight()
     {
-        gameManager.GetItem(7, true);
+        gameManager.GetItem((int)UserData.Item.ButtonLight, true);
         UserData.SetFlag("GetItemButtonLight", true);
         gameManager.ShowTapText("GetItemButtonLight");
         ChangeImagesByFlag();
