@@ -20,7 +20,7 @@ public class DetailClockQuestController : LayoutController
 
     private int[] correctAnswer2 = new int[] { 0, 2, 1, 3, 0 };
 
-    private bool isEpual = true;
+    private bool isEqual = true;
 
     public override IEnumerator OnActiveLayout()
     {
@@ -82,7 +82,7 @@ public class DetailClockQuestController : LayoutController
             UserData.SetClockQuestAnswer(i, 0);
             roomGO["Panel" + i].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite3.GetSprite("DetailClockQuest_Number" + answer[i]);
         }
-        isEpual = true;
+        isEqual = true;
     }
 
     void SetImage()
@@ -125,7 +125,7 @@ public class DetailClockQuestController : LayoutController
         }
 
         // When every slot matches correctAnswer1, AnswerJudge runs from the last iteration with
-        // isEpual still true. On the first mismatch the check falls through to correctAnswer2
+        // isEqual still true. On the first mismatch the check falls through to correctAnswer2
         // instead.
         for (int i = 0; i <= answer.Length - 1; i++)
         {
@@ -148,7 +148,7 @@ public class DetailClockQuestController : LayoutController
         {
             if (!correctAnswer2[i].Equals(answer[i]))
             {
-                isEpual = false;
+                isEqual = false;
                 break;
             }
         }
@@ -157,7 +157,7 @@ public class DetailClockQuestController : LayoutController
 
     void AnswerJudge()
     {
-        if (!isEpual)
+        if (!isEqual)
         {
             Debug.Log("不正解");
             gameManager.ShowTapText("QuestFailure");

@@ -20,7 +20,7 @@ public class DetailDeskQuestController : LayoutController
 
     private int[] correctAnswer = new int[] { 0, 1, 2, 3, 4, 5, 1, 1, 1 };
 
-    private bool isEpual = true;
+    private bool isEqual = true;
 
     public override IEnumerator OnActiveLayout()
     {
@@ -75,7 +75,7 @@ public class DetailDeskQuestController : LayoutController
     }
 
     /// <summary>
-    /// Puts every dial back to 1 both in memory and in saved data, and clears isEpual so the next
+    /// Puts every dial back to 1 both in memory and in saved data, and clears isEqual so the next
     /// check starts from a pass.
     /// </summary>
     void Reset()
@@ -86,7 +86,7 @@ public class DetailDeskQuestController : LayoutController
             UserData.SetDeskQuestAnswer(i, 1);
             roomGO["Button" + i].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite2.GetSprite("DetailDeskQuest_Button" + answer[i]);
         }
-        isEpual = true;
+        isEqual = true;
     }
 
     void SetImage()
@@ -134,13 +134,13 @@ public class DetailDeskQuestController : LayoutController
             return;
         }
 
-        // This compares all nine slots, including slot 0. isEpual is only cleared here and only
+        // This compares all nine slots, including slot 0. isEqual is only cleared here and only
         // set back to true by Reset.
         for (int i = 0; i <= answer.Length - 1; i++)
         {
             if (!correctAnswer[i].Equals(answer[i]))
             {
-                isEpual = false;
+                isEqual = false;
                 break;
             }
         }
@@ -149,7 +149,7 @@ public class DetailDeskQuestController : LayoutController
 
     void AnswerJudge()
     {
-        if (!isEpual)
+        if (!isEqual)
         {
             gameManager.ShowTapText("QuestFailure");
             Reset();

@@ -22,7 +22,7 @@ public class DetailDialController : LayoutController {
   private int pushCount;
   private int[] answer = new int[] { 0, 0, 0, 0, 0, 0, 0, 0 };
   private int[] correctAnswer = new int[] { 0, 7, 4, 1, 5, 3, 6, 9 };
-  private bool isEpual = true;
+  private bool isEqual = true;
   /*====================================================================*/
   /// <summary>
   /// レイアウトを有効化した時の処理
@@ -117,7 +117,7 @@ public class DetailDialController : LayoutController {
 
     answer = new int[] { 0, 0, 0, 0, 0, 0, 0,0 };
     pushCount = 0;
-    isEpual = true;
+    isEqual = true;
   }
 
   /*====================================================================*/
@@ -155,7 +155,7 @@ public class DetailDialController : LayoutController {
 
     for (int i = 0; i <= answer.Length - 1; i++) {
       if (!correctAnswer[i].Equals(answer[i])) {
-        isEpual = false;
+        isEqual = false;
         break;
       }
     }
@@ -166,7 +166,7 @@ public class DetailDialController : LayoutController {
   /*====================================================================*/
   private void AnswerJudge() {
 
-    if (!isEpual) { //ハズレなら
+    if (!isEqual) { //ハズレなら
       gameManager.ShowTapText("QuestFailure");
       // A wrong code clears the entry, so the next press starts again at index 1.
       Reset();

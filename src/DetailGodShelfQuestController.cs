@@ -24,7 +24,7 @@ public class DetailGodShelfQuestController : LayoutController {
   /// </summary>
   private int[] answer = new int[] { 0, 0, 0, 0, 0, 0, 0 };
   private int[] correctAnswer = new int[] { 0, 1, 2, 4, 5, 3, 5 };
-  private bool isEpual = true;
+  private bool isEqual = true;
   /*====================================================================*/
   /// <summary>
   /// レイアウトを有効化した時の処理
@@ -85,7 +85,7 @@ public class DetailGodShelfQuestController : LayoutController {
 
     answer = new int[] { 0, 0, 0, 0, 0, 0, 0 };
     tapCount = 0;
-    isEpual = true;
+    isEqual = true;
   }
 
   /*====================================================================*/
@@ -115,7 +115,7 @@ public class DetailGodShelfQuestController : LayoutController {
 
     for (int i = 0; i <= answer.Length - 1; i++) {
       if (!correctAnswer[i].Equals(answer[i])) {
-        isEpual = false;
+        isEqual = false;
         break;
       }
     }
@@ -126,10 +126,10 @@ public class DetailGodShelfQuestController : LayoutController {
   /*====================================================================*/
   private void AnswerJudge() {
 
-    if (!isEpual) {
+    if (!isEqual) {
       // A mismatch re-arms the flag for the next comparison; the taps stored are kept until the
       // sixth, after which a wrong entry starts again.
-      isEpual = true;
+      isEqual = true;
       if (tapCount == answer.Length - 1) {
         Reset();
       }

@@ -24,7 +24,7 @@ public class DetailMedicineBoxKeyQuestController : LayoutController
     /// <summary>
     /// Stays true until a mismatch is found. Reset sets it back to true after a wrong answer.
     /// </summary>
-    private bool isEpual = true;
+    private bool isEqual = true;
 
     /// <summary>
     /// Runs each time the number lock is shown. The saved digits are loaded into the panels through
@@ -122,7 +122,7 @@ public class DetailMedicineBoxKeyQuestController : LayoutController
                 GameManager.atlasSprite1.GetSprite("DetailMedicineBoxKeyQuest_Number" + answer[i]);
         }
 
-        isEpual = true;
+        isEqual = true;
     }
 
     /// <summary>
@@ -189,7 +189,7 @@ public class DetailMedicineBoxKeyQuestController : LayoutController
         {
             if (!correctAnswer[i].Equals(answer[i]))
             {
-                isEpual = false;
+                isEqual = false;
                 break;
             }
         }
@@ -204,7 +204,7 @@ public class DetailMedicineBoxKeyQuestController : LayoutController
     private void AnswerJudge()
     {
         // A wrong code shows the failure text and clears every panel to 0.
-        if (!isEpual)
+        if (!isEqual)
         {
             gameManager.ShowTapText("QuestFailure");
             Reset();

@@ -19,7 +19,7 @@ public class DetailMirrorQuestController : LayoutController
 
     private int[] correctAnswer = new int[] { 0, 6, 4, 5, 2 };
 
-    private bool isEpual = true;
+    private bool isEqual = true;
 
     public override IEnumerator OnActiveLayout()
     {
@@ -80,7 +80,7 @@ public class DetailMirrorQuestController : LayoutController
             UserData.SetMirrorQuestAnswer(i, 1);
             roomGO["Button" + i].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite3.GetSprite("DetailMirrorQuest_Button" + answer[i]);
         }
-        isEpual = true;
+        isEqual = true;
     }
 
     void SetImage()
@@ -128,13 +128,13 @@ public class DetailMirrorQuestController : LayoutController
             return;
         }
 
-        // isEpual stays false after a mismatch until Reset runs, and Reset is always called on
+        // isEqual stays false after a mismatch until Reset runs, and Reset is always called on
         // failure.
         for (int i = 0; i <= answer.Length - 1; i++)
         {
             if (!correctAnswer[i].Equals(answer[i]))
             {
-                isEpual = false;
+                isEqual = false;
                 break;
             }
         }
@@ -143,7 +143,7 @@ public class DetailMirrorQuestController : LayoutController
 
     void AnswerJudge()
     {
-        if (!isEpual)
+        if (!isEqual)
         {
             gameManager.ShowTapText("QuestFailure");
             Reset();

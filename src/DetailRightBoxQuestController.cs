@@ -16,7 +16,7 @@ public class DetailRightBoxQuestController : LayoutController
     /// </summary>
     private int[] barPosition = new[] {0, -165, -65,
         35, 135,};
-    private bool isEpual = true;
+    private bool isEqual = true;
     private static Dictionary<string, GameObject> roomGO = new Dictionary<string, GameObject>();
 
     public override IEnumerator OnActiveLayout()
@@ -108,7 +108,7 @@ public class DetailRightBoxQuestController : LayoutController
             roomGO["Bar" + i].transform
                 .localPosition = new Vector3(roomGO["Bar" + i].transform.localPosition.x, barPosition[answer[i]], roomGO["Bar" + i].transform.localPosition.z);
         }
-        isEpual = true;
+        isEqual = true;
     }
 
     private void SetImage()
@@ -156,7 +156,7 @@ public class DetailRightBoxQuestController : LayoutController
         {
             if (!correctAnswer[i].Equals(answer[i]))
             {
-                isEpual = false;
+                isEqual = false;
                 break;
             }
         }
@@ -166,10 +166,10 @@ public class DetailRightBoxQuestController : LayoutController
 
     private void AnswerJudge()
     {
-        if (!isEpual)
+        if (!isEqual)
         {
             // Puts the flag back to true so the next check starts from a match.
-            isEpual = true;
+            isEqual = true;
         }
         else
         {

@@ -21,7 +21,7 @@ public class DetailSafe2QuestController : LayoutController
     private float[] dialRotate = new[] {
         0f,0f,-45f,-90f,-135f,-180f,-225f,-270f,-315f
     };
-    private bool isEpual = true;
+    private bool isEqual = true;
     private static Dictionary<string, GameObject> roomGO = new Dictionary<string, GameObject>();
 
     public override IEnumerator OnActiveLayout()
@@ -78,7 +78,7 @@ public class DetailSafe2QuestController : LayoutController
             roomGO["Dial" + i].transform
                 .DORotate(new Vector3(0, 0, dialRotate[answer[i]]), 0.5f);
         }
-        isEpual = true;
+        isEqual = true;
     }
 
     private void SetImage()
@@ -116,11 +116,11 @@ public class DetailSafe2QuestController : LayoutController
     private void AnswerCheck()
     {
         if(UserData.GetFlag("SafeQuestClear"))return;
-        // Stops at the first mismatch; isEpual is then set back to true in AnswerJudge for the
+        // Stops at the first mismatch; isEqual is then set back to true in AnswerJudge for the
         // next check.
         for(var i = 0; i <= answer.Length - 1; i++) {
             if(!correctAnswer[i].Equals(answer[i])) {
-                isEpual = false;
+                isEqual = false;
                 break;
             }
         }
@@ -130,8 +130,8 @@ public class DetailSafe2QuestController : LayoutController
 
     private void AnswerJudge()
     {
-        if(!isEpual) {
-            isEpual = true;
+        if(!isEqual) {
+            isEqual = true;
         }
         else {
             UserData.SetFlag("SafeQuestClear", true);

@@ -37,13 +37,13 @@ public class DetailSinkShelfController : LayoutController
         // 左ドアハンドル1（十字架あり）
         ClickEvent.SetOnClickEvent(roomGO["DoorLeftHandle1"], () =>
         {
-            UseItemCross1();
+            UseItemCrossLeft();
         });
 
         // 右ドアハンドル1（十字架あり）
         ClickEvent.SetOnClickEvent(roomGO["DoorRightHandle1"], () =>
         {
-            UseItemCross2();
+            UseItemCrossRight();
         });
 
         // 左ドアClose
@@ -123,7 +123,7 @@ public class DetailSinkShelfController : LayoutController
     /// <summary>
     /// 左の扉十字架(左ドアハンドル1（十字架あり）)へ十字架を使う -> 十字架を使った後
     /// </summary>
-    private void UseItemCross1()
+    private void UseItemCrossLeft()
     {
         // Either cross works on either handle; the other side's flag decides whether this opens
         // the lock.
@@ -149,9 +149,9 @@ public class DetailSinkShelfController : LayoutController
     /// <summary>
     /// 右の扉十字架(右ドアハンドル1（十字架あり）)へ十字架を使う -> 十字架を使った後
     /// </summary>
-    private void UseItemCross2()
+    private void UseItemCrossRight()
     {
-        // Mirror of UseItemCross1 with sides swapped; here the left flag is the one checked.
+        // Mirror of UseItemCrossLeft with sides swapped; here the left flag is the one checked.
         if (UserData.selectedItem == (int)ITEM.ITEM25_CROSS1 || UserData.selectedItem == (int)ITEM.ITEM26_CROSS2)
         {
             gameManager.UseItem(false);

@@ -49,7 +49,7 @@ public class Room0Controller : LayoutController {
     // DoorOpen only becomes active after GodShelfQuestClear, so this is reachable only once that
     // quest is solved.
     ClickEvent.SetOnClickEvent(roomGO["DoorOpen"], () => {
-      GgameClear();
+      GameClear();
     });
 
     ClickEvent.SetOnClickEvent(roomGO["DoorClose"], () => {
@@ -113,7 +113,7 @@ public class Room0Controller : LayoutController {
   }
 
   /*====================================================================*/
-  private void GgameClear() {
+  private void GameClear() {
 
     // The clear flag is set before the scene change so it is recorded before this layout goes
     // away.
