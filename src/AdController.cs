@@ -143,9 +143,9 @@ public class AdController : MonoBehaviour
             }
 
             // For example, a stored count of 2 becomes 3 on this resume.
-            int c = UserData.GetInt("PausedCount");
-            c++;
-            UserData.SetInt("PausedCount", c);
+            int pausedCount = UserData.GetInt("PausedCount");
+            pausedCount++;
+            UserData.SetInt("PausedCount", pausedCount);
 
             Debug.Log("<color=red>Tester onResume</color>" + UserData.GetInt("PausedCount"));
         }

@@ -150,7 +150,7 @@ public class GameManager : LayoutController {
   public void ChangeRoom(int _roomNumber) {
     BlackOutController.ToBlack(() => {
       //次に遷移させたい部屋に合わせて画像削除
-      for (int i = room.transform.childCount, n = 0; n < i; n++) {
+      for (int count = room.transform.childCount, n = 0; n < count; n++) {
         Transform child = room.transform.GetChild(n);
         Destroy(child.gameObject);
       }
@@ -170,7 +170,7 @@ public class GameManager : LayoutController {
 
   public void ShowDetail(string _detailName) {
     BlackOutController.ToBlack(() => {
-      for (int i = detail.transform.childCount, n = 0; n < i; n++) {
+      for (int count = detail.transform.childCount, n = 0; n < count; n++) {
         Transform child = detail.transform.GetChild(n);
         Destroy(child.gameObject);
       }
@@ -195,12 +195,12 @@ public class GameManager : LayoutController {
 
   public void HideDetail() {
     BlackOutController.ToBlack(() => {
-      for (int i = detail.transform.childCount, n = 0; n < i; n++) {
+      for (int count = detail.transform.childCount, n = 0; n < count; n++) {
         Transform child = detail.transform.GetChild(n);
         Destroy(child.gameObject);
       }
 
-      for (int i = room.transform.childCount, n = 0; n < i; n++) {
+      for (int count = room.transform.childCount, n = 0; n < count; n++) {
         Transform child = room.transform.GetChild(n);
         Destroy(child.gameObject);
       }
@@ -217,23 +217,21 @@ public class GameManager : LayoutController {
 
   public void HideDetail2() {
     BlackOutController.ToBlack(() => {
-      for (int i = detail2.transform.childCount, n = 0; n < i; n++) {
+      for (int count = detail2.transform.childCount, n = 0; n < count; n++) {
         Transform child = detail2.transform.GetChild(n);
         Destroy(child.gameObject);
       }
 
       // The first detail child is a clone whose name has a "(...)" suffix, so the text before "("
       // is the prefab name to reload. This needs a child under detail.
-      string s = detail.transform.GetChild(0).name;
-      string[] arr = s.Split('(');
-      s = arr[0];
+      string prefabName = detail.transform.GetChild(0).name.Split('(')[0];
 
-      for (int i = detail.transform.childCount, n = 0; n < i; n++) {
+      for (int count = detail.transform.childCount, n = 0; n < count; n++) {
         Transform child = detail.transform.GetChild(n);
         Destroy(child.gameObject);
       }
 
-      GameObject go = Instantiate(Resources.Load("Prefabs/Room" + UserData.nowRoomNumber + "/" + s)) as GameObject;
+      GameObject go = Instantiate(Resources.Load("Prefabs/Room" + UserData.nowRoomNumber + "/" + prefabName)) as GameObject;
       go.transform.SetParent(detail.transform, false);
 
       UserData.isDetail2 = false;
@@ -345,8 +343,8 @@ public class GameManager : LayoutController {
 
     // notShowPopup is always cleared here, so a suppression lasts for one GetItem call.
     notShowPopup = false;
-    // ItemMax is set only when the count is exactly 6.
-    if (UserData.GetInt("ItemCount") == 6) {
+    // ItemMax is set only when the count is exactly maxItemCount.
+    if (UserData.GetInt("ItemCount") == maxItemCount) {
       UserData.SetFlag("ItemMax", true);
     }
   }
@@ -362,15 +360,14 @@ public class GameManager : LayoutController {
   /// <summary>
   /// アイテム使用した時の処理
   /// </summary>
-  /// <param name="lostItem">アイテムを無くしたいか</param>
-  public void UseItem(bool lostItem = false) {
+  /// <param name="keepItem">アイテムを残すか</param>
+  public void UseItem(bool keepItem = false) {
     if (UserData.selectedItem == 0) {
       return;
     }
 
-    // The flag works the other way from its name: false takes the item out of the bag, and true
-    // only clears the selection.
-    if (!lostItem) {
+    // false takes the item out of the bag, and true only clears the selection.
+    if (!keepItem) {
       LostItem(UserData.selectedItem);
     } else {
       UserData.selectedItem = 0;
@@ -480,7 +477,7 @@ public class GameManager : LayoutController {
   /// ポップアップ閉じる
   /// </summary>
   public void HidePopup() {
-    for (int i = popup.transform.childCount, n = 0; n < i; n++) {
+    for (int count = popup.transform.childCount, n = 0; n < count; n++) {
       Transform child = popup.transform.GetChild(n);
       Destroy(child.gameObject);
     }

@@ -32,16 +32,16 @@ public class Initializer : MonoBehaviour
         language = Application.systemLanguage.ToString();
         isInitialized = true;
 
-        GameObject AdController = new GameObject("AdController");
-        AdController.AddComponent<AdController>();
-        DontDestroyOnLoad(AdController);
+        GameObject adController = new GameObject("AdController");
+        adController.AddComponent<AdController>();
+        DontDestroyOnLoad(adController);
 
-        GameObject VideoScript = new GameObject("VideoScript");
-        VideoScript.AddComponent<VideoScript>();
-        DontDestroyOnLoad(VideoScript);
+        GameObject videoScript = new GameObject("VideoScript");
+        videoScript.AddComponent<VideoScript>();
+        DontDestroyOnLoad(videoScript);
 
-        var BlackOut = Instantiate(Resources.Load("Prefabs/BlackOut")) as GameObject;
-        DontDestroyOnLoad(BlackOut);
+        var blackOut = Instantiate(Resources.Load("Prefabs/BlackOut")) as GameObject;
+        DontDestroyOnLoad(blackOut);
         Sound.Initialize();
 
         // Removes itself once setup is done, since everything needed is kept elsewhere.
