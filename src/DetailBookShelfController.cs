@@ -24,11 +24,9 @@ public class DetailBookShelfController : LayoutController {
 
     UserData.isDetail = true;
 
-    // part1
     ObjectController.GetAllGameObject(gameObject);
     roomGO = ObjectController.ObjectGO;
 
-    // part2
     ObjectController.HideDictionary();
 
     gameManager = GameObject.Find("GameManager").GetComponent<GameManager>();

@@ -25,11 +25,9 @@ public class DetailGodShelfController : LayoutController {
     // Marks this layout as a close-up view; room layouts set it to false.
     UserData.isDetail = true;
 
-    // part1
     ObjectController.GetAllGameObject(gameObject);
     roomGO = ObjectController.ObjectGO;
 
-    // part2
     ObjectController.HideDictionary();
 
     gameManager = GameObject.Find("GameManager").GetComponent<GameManager>();

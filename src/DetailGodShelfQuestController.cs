@@ -33,11 +33,9 @@ public class DetailGodShelfQuestController : LayoutController {
 
     UserData.isDetail = true;
 
-    // part1
     ObjectController.GetAllGameObject(gameObject);
     roomGO = ObjectController.ObjectGO;
 
-    // part2
     ObjectController.HideDictionary();
 
     gameManager = GameObject.Find("GameManager").GetComponent<GameManager>();

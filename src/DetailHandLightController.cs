@@ -23,11 +23,9 @@ public class DetailHandLightController : LayoutController {
 
     UserData.isDetail = true;
 
-    // part1
     ObjectController.GetAllGameObject(gameObject);
     roomGO = ObjectController.ObjectGO;
 
-    // part2
     ObjectController.HideDictionary();
 
     gameManager = GameObject.Find("GameManager").GetComponent<GameManager>();

@@ -23,11 +23,9 @@ public class Room0Controller : LayoutController {
     // This is a room rather than a close-up, and "R" shows only the right-hand arrow.
     UserData.isDetail = false;
 
-    // part1
     ObjectController.GetAllGameObject(gameObject);
     roomGO = ObjectController.ObjectGO;
 
-    // part2
     ObjectController.HideDictionary();
 
     gameManager = GameObject.Find("GameManager").GetComponent<GameManager>();

@@ -23,11 +23,9 @@ public class Room1Controller : LayoutController {
 
     UserData.isDetail = false;
 
-    // part1
     ObjectController.GetAllGameObject(gameObject);
     roomGO = ObjectController.ObjectGO;
     
-    // part2
     ObjectController.HideDictionary();
 
     gameManager = GameObject.Find("GameManager").GetComponent<GameManager>();

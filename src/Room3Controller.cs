@@ -100,8 +100,8 @@ public class Room3Controller : LayoutController
         // ハサミをつかったら
         if (UserData.GetFlag("UseItemScissors"))
         {
-            // CushionRight1 and CushionRight2 are swapped here, using a flag that none of the
-            // shown controllers set.
+            // The cushion close-up sets this flag when the scissors cut the cushion, so
+            // CushionRight2 takes CushionRight1's place.
             roomGO["CushionRight1"].SetActive(false);
             roomGO["CushionRight2"].SetActive(true);
         }

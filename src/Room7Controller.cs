@@ -80,7 +80,7 @@ public class Room7Controller : LayoutController
         // ハンドル(青)取得
         if (UserData.GetFlag("GetItemHandleBlue"))
         {
-            // The flag only hides the blue handle; nothing in this view sets it.
+            // The mirror close-up sets this flag when the blue handle is taken there.
             roomGO["HandleBlue"].SetActive(false); // 取得前
         }
     }
